@@ -1337,9 +1337,7 @@ namespace BelteRen
 	                                time.Month,
 	                                time.Day);
 
-	                            // Seconds are formatted without padding, so five seconds past the
-	                            // minute gives ":5" rather than ":05".
-	                            this.DeviceTime = string.Format("{0:00}:{1:00}:{2}", time.Hour, time.Minute, time.Second);
+	                            this.DeviceTime = string.Format("{0:00}:{1:00}:{2:00}", time.Hour, time.Minute, time.Second);
 
 	                            string _Temp = strRecive.Substring(b + 1, c - (b + 1));
 
