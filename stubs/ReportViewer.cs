@@ -114,11 +114,6 @@ namespace Microsoft.Reporting.WinForms
 
         internal string Render()
         {
-            if (this.definition == null)
-            {
-                return "No report definition is set.";
-            }
-
             StringBuilder text = new StringBuilder();
             foreach (ReportParameter parameter in this.parameters)
             {
@@ -153,9 +148,7 @@ namespace Microsoft.Reporting.WinForms
 
         private IEnumerable<XElement> Elements(string localName)
         {
-            return this.definition == null
-                ? Enumerable.Empty<XElement>()
-                : this.definition.Descendants().Where(e => e.Name.LocalName == localName);
+            return this.definition.Descendants().Where(e => e.Name.LocalName == localName);
         }
     }
 
