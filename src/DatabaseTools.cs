@@ -85,6 +85,12 @@ namespace BelteRen
 	    public TextBox txtboxAllData3 = new TextBox();
 
 	    /// <summary>
+	    /// The synchronization context of the thread that creates the text boxes. Received text
+	    /// is handed to it, so that the boxes and strRecieve are used on that thread alone.
+	    /// </summary>
+	    private System.Threading.SynchronizationContext _UiContext = System.Threading.SynchronizationContext.Current;
+
+	    /// <summary>
 	    /// Gets or sets the str recieve.
 	    /// </summary>
 	    public string strRecieve;
@@ -632,16 +638,21 @@ namespace BelteRen
 	                            && checker_8 < 100 && checker_8 > -54
 	                            && checker_9 < 100 && checker_9 > -54)
 	                        {
-	                            // This conversion is outside any try. An unparsable device time
-	                            // throws out of Type2 into the caller loop's catch, and no row is
-	                            // added.
-	                            DeviceTime = string.Format(
-	                                "{0:00}:{1:00}:{2:00}",
-	                                Convert.ToDateTime(DeviceTime).Hour,
-	                                Convert.ToDateTime(DeviceTime).Minute,
-	                                Convert.ToDateTime(DeviceTime).Second);
+	                            try
+	                            {
+	                                // An unparsable device time throws into the catch below, which
+	                                // drops the reading, so the caller still removes the frame.
+	                                DeviceTime = string.Format(
+	                                    "{0:00}:{1:00}:{2:00}",
+	                                    Convert.ToDateTime(DeviceTime).Hour,
+	                                    Convert.ToDateTime(DeviceTime).Minute,
+	                                    Convert.ToDateTime(DeviceTime).Second);
 
-	                            this.TempDataSaverType2(_DeviceID, this.DeviceDate, this.DeviceTime, Sensor_1, Sensor_2, Sensor_3, Sensor_4);
+	                                this.TempDataSaverType2(_DeviceID, this.DeviceDate, this.DeviceTime, Sensor_1, Sensor_2, Sensor_3, Sensor_4);
+	                            }
+	                            catch (Exception)
+	                            {
+	                            }
 	                        }
 	                    }
 	                }
@@ -850,13 +861,20 @@ namespace BelteRen
 	                            && checker_8 < 100 && checker_8 > -54
 	                            && checker_9 < 100 && checker_9 > -54)
 	                        {
-	                            DeviceTime = string.Format(
-	                                "{0:00}:{1:00}:{2:00}",
-	                                Convert.ToDateTime(DeviceTime).Hour,
-	                                Convert.ToDateTime(DeviceTime).Minute,
-	                                Convert.ToDateTime(DeviceTime).Second);
+	                            try
+	                            {
+	                                // As in Type2, an unparsable device time drops only this reading.
+	                                DeviceTime = string.Format(
+	                                    "{0:00}:{1:00}:{2:00}",
+	                                    Convert.ToDateTime(DeviceTime).Hour,
+	                                    Convert.ToDateTime(DeviceTime).Minute,
+	                                    Convert.ToDateTime(DeviceTime).Second);
 
-	                            this.TempDataSaverType2(_DeviceID, this.DeviceDate, this.DeviceTime, Sensor_1, Sensor_2, Sensor_3, "00.00");
+	                                this.TempDataSaverType2(_DeviceID, this.DeviceDate, this.DeviceTime, Sensor_1, Sensor_2, Sensor_3, "00.00");
+	                            }
+	                            catch (Exception)
+	                            {
+	                            }
 	                        }
 	                    }
 	                }
@@ -1974,7 +1992,7 @@ namespace BelteRen
 	                        // This loop has the same frame table as Process1TextOfMainTextBox,
 	                        // minus the "<n>", scan, settings and "Save" handling. Here the
 	                        // 47-character "&@" layout is recognised with '#' at 33, '^' at 38 and
-	                        // '*' at 43.
+	                        // '*' at 43, and Type2 reads its four sensors.
 	                        if (this.txtboxAllData2.Text[0] == '&'
 	                            && this.txtboxAllData2.Text[1] == '!'
 	                            && this.txtboxAllData2.Text[8] == '$'
@@ -2011,7 +2029,7 @@ namespace BelteRen
 
 	                            if (_str3.Length == 47)
 	                            {
-	                                this.Type2_47Char(_str3);
+	                                this.Type2(_str3);
 
 	                                this.SetToMainTextbox2(this.txtboxAllData2.Text.Substring(0, 47), true);
 	                            }
@@ -2273,7 +2291,7 @@ namespace BelteRen
 
 	                            if (_str3.Length == 47)
 	                            {
-	                                this.Type2_47Char(_str3);
+	                                this.Type2(_str3);
 
 	                                this.SetToMainTextbox3(this.txtboxAllData3.Text.Substring(0, 47), true);
 	                            }
@@ -2507,20 +2525,27 @@ namespace BelteRen
 	            // ReadLine blocks on the serial receive thread until the port's NewLine sequence
 	            // arrives. It returns the line without that sequence, and a timeout or closed port
 	            // is swallowed by the catch.
-	            this.strRecieve = this.serialPort1.ReadLine();
+	            string line = this.serialPort1.ReadLine();
 
-	            // ProgressCounter counts only received lines that are neither empty nor the lone
-	            // SUB character.
-	            if (this.strRecieve != "\u001a" && this.strRecieve != string.Empty)
-	            {
-	                this.ProgressCounter++;
-	            }
+	            // The line is handed to the thread that created the text boxes, where TCP chunks
+	            // are buffered too, and DisplayText reads it there from strRecieve.
+	            this._UiContext.Post(
+	                state =>
+	                {
+	                    this.strRecieve = line;
 
-	            // DisplayText is called directly on this thread, using the shared strRecieve field
-	            // as its input.
-	            EventHandler event_ = this.DisplayText;
+	                    // ProgressCounter counts only received lines that are neither empty nor the
+	                    // lone SUB character.
+	                    if (this.strRecieve != "\u001a" && this.strRecieve != string.Empty)
+	                    {
+	                        this.ProgressCounter++;
+	                    }
 
-	            event_.Invoke(sender, e);
+	                    EventHandler event_ = this.DisplayText;
+
+	                    event_.Invoke(sender, e);
+	                },
+	                null);
 	        }
 	        catch
 	        {
@@ -2538,6 +2563,14 @@ namespace BelteRen
 	    /// </param>
 	    public void server_DataReceived(object sender, SimpleTCP.Message e)
 	    {
+	        // The TCP server raises this on its own threads. The chunk is re-sent with the same
+	        // arguments to the thread that created the text boxes, one chunk at a time.
+	        if (System.Threading.SynchronizationContext.Current != this._UiContext)
+	        {
+	            this._UiContext.Post(state => this.server_DataReceived(sender, e), null);
+	            return;
+	        }
+
 	        try
 	        {
 	            // Each TCP message is handled as one chunk, exactly like a serial line. The same

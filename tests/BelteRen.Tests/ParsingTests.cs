@@ -75,13 +75,15 @@ namespace BelteRen.Tests
         }
 
         [Fact]
-        public void ReadingsOutOfRangeAreDroppedAndMissingOnesStoredAsZero()
+        public void ReadingsOutOfRangeOrOfUnparsableTimeAreDroppedAndMissingOnesStoredAsZero()
         {
             Ui.Run(() =>
             {
                 DatabaseTools db = Started();
                 Send(
                     db,
+                    "&@DEV006$2024/01/15!12:xx:00@11.10#22.20^33.30*44.40;",
+                    "&@DEV007$2024/01/15!1x:31:00@11.10#22.20^33.30*;",
                     "&DEV001$2024/01/15!12:30:05@85.00#45.50",
                     "&@DEV002$2024/01/15!12:31:00@11.10#-60.0^33.30*44.40;",
                     "&!DEV003$2024/01/15!12:33:00@-12.0#45.50^35.68950,51.38900~045",
@@ -93,6 +95,51 @@ namespace BelteRen.Tests
                 Assert.Equal(
                     new[] { "DEV005|1402/10/25 12:30:05|2024/01/15 12:30:05|1|23.50|00.00|---|---|---|---|0" },
                     Rows(db.ReturnDataBase()));
+            });
+        }
+
+        [Fact]
+        public void TheSecondAndThirdBuffersReadTheFourSensorsOfA47CharacterFrame()
+        {
+            Ui.Run(() =>
+            {
+                DatabaseTools db = new DatabaseTools();
+                _ = db.Process2TextOfMainTextBox();
+                _ = db.Process3TextOfMainTextBox();
+                db.txtboxAllData2.Text = db.txtboxAllData3.Text = "&@DEV007$2024/01/15!12:34:00@11.1#22.2^33.3*4.4" + Trailer;
+                Assert.True(Ui.Pump(() => db.ReturnDataBase().Rows.Count == 2));
+
+                Assert.All(Rows(db.ReturnDataBase()), row => Assert.Equal("DEV007|1402/10/25 12:34:00|2024/01/15 12:34:00|2|---|---|11.1|22.2|33.3|4.4|0", row));
+            });
+        }
+
+        [Fact]
+        public void ChunksFromSeveralReceiveThreadsAreAllBufferedAndLoggedOnce()
+        {
+            Ui.Run(() =>
+            {
+                // The TCP server raises DataReceived on one thread for each client.
+                DatabaseTools db = new DatabaseTools();
+                string[] frames = Enumerable.Range(0, 300).Select(n => string.Format("&T{0}N{1:000}$2024/01/15!12:30:05@23.50#45.50;", n / 100, n % 100)).ToArray();
+                using (ManualResetEventSlim go = new ManualResetEventSlim())
+                {
+                    Thread[] clients = Enumerable.Range(0, 3).Select(t => new Thread(() =>
+                    {
+                        go.Wait();
+                        foreach (string frame in frames.Skip(t * 100).Take(100))
+                        {
+                            Send(db, frame);
+                        }
+                    })).ToArray();
+                    Array.ForEach(clients, c => c.Start());
+                    go.Set();
+                    Assert.True(Ui.Pump(() => clients.All(c => !c.IsAlive)));
+                }
+
+                Ui.Pump(() => db.txtboxAllData.Text.Length >= 300 * 40);
+                Assert.Equal(frames, db.txtboxAllData.Text.Split('&').Skip(1).Select(f => "&" + f).OrderBy(f => f, StringComparer.Ordinal));
+                string log = (string)typeof(DatabaseTools).GetField("FileAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(db);
+                Assert.Equal(frames, File.ReadAllLines(log).OrderBy(f => f, StringComparer.Ordinal));
             });
         }
 
