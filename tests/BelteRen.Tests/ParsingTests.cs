@@ -38,6 +38,11 @@ namespace BelteRen.Tests
             return table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
         }
 
+        private static string[] Logged(DatabaseTools db)
+        {
+            return File.ReadAllLines((string)typeof(DatabaseTools).GetField("FileAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(db));
+        }
+
         [Fact]
         public void EachFrameLayoutGivesItsRow()
         {
@@ -130,7 +135,7 @@ namespace BelteRen.Tests
                         {
                             Send(db, frame);
                         }
-                    })).ToArray();
+                    }) { IsBackground = true }).ToArray();
                     Array.ForEach(clients, c => c.Start());
                     go.Set();
                     Assert.True(Ui.Pump(() => clients.All(c => !c.IsAlive)));
@@ -138,8 +143,7 @@ namespace BelteRen.Tests
 
                 Ui.Pump(() => db.txtboxAllData.Text.Length >= 300 * 40);
                 Assert.Equal(frames, db.txtboxAllData.Text.Split('&').Skip(1).Select(f => "&" + f).OrderBy(f => f, StringComparer.Ordinal));
-                string log = (string)typeof(DatabaseTools).GetField("FileAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(db);
-                Assert.Equal(frames, File.ReadAllLines(log).OrderBy(f => f, StringComparer.Ordinal));
+                Assert.Equal(frames, Logged(db).OrderBy(f => f, StringComparer.Ordinal));
             });
         }
 
@@ -184,8 +188,7 @@ namespace BelteRen.Tests
 
                 Assert.Equal(3, db.ProgressCounter);
                 Assert.Equal("\u001aabcSave Data\u001a", db.txtboxAllData.Text);
-                string log = (string)typeof(DatabaseTools).GetField("FileAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(db);
-                Assert.Equal(new[] { "abc", "Save Data" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { "abc", "Save Data" }, Logged(db));
             });
         }
     }
