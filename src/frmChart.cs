@@ -25,15 +25,15 @@ namespace BelteRen
         /// Stores the arguments and builds the report at once, so it must be called after
         /// construction; nothing is built on load.
         /// </summary>
-        public void GetItems(string A_datefrom, string B_datefrom, string C_timefrom,string D_timeto,string E_devid, string F_details,DataTable G_dataTable, int Language)
+        public void GetItems(string dateFrom, string dateTo, string timeFrom,string timeTo,string devId, string details,DataTable dataTable, int Language)
         {
-            DateFrom = A_datefrom;
-            DateTo = B_datefrom;
-            TimeFrom = C_timefrom;
-            TimeTo = D_timeto;
-            DevId = E_devid;
-            Details = F_details;
-            dt = G_dataTable;
+            DateFrom = dateFrom;
+            DateTo = dateTo;
+            TimeFrom = timeFrom;
+            TimeTo = timeTo;
+            DevId = devId;
+            Details = details;
+            dt = dataTable;
             Lang_Type = Language;
             Generatereport();
 

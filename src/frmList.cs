@@ -20,7 +20,7 @@ namespace BelteRen
         {
             InitializeComponent();
         }
-        public void GetItems(string A_datefrom, string B_datefrom, string C_timefrom, string D_timeto, string E_devid, string F_details,DataTable G_dataTable, int Language)
+        public void GetItems(string dateFrom, string dateTo, string timeFrom, string timeTo, string devId, string details,DataTable dataTable, int Language)
         {
             // Empties the table from the previous call before the new one is stored; on the first
             // call dt is null and this is skipped.
@@ -29,14 +29,14 @@ namespace BelteRen
                 dt.Clear();
  
             }
-            DateFrom = A_datefrom;
-            DateTo = B_datefrom;
-            TimeFrom = C_timefrom;
-            TimeTo = D_timeto;
-            DevId = E_devid;
-            Details = F_details;
+            DateFrom = dateFrom;
+            DateTo = dateTo;
+            TimeFrom = timeFrom;
+            TimeTo = timeTo;
+            DevId = devId;
+            Details = details;
             Lang_Type = Language;
-            dt = G_dataTable;
+            dt = dataTable;
             Generatereport();
         }
 
