@@ -235,13 +235,13 @@ namespace BelteRen
 	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 4);
 	                    }
 
-	                    int checker_3 = strRecive.IndexOf("@");
+	                    int index_At = strRecive.IndexOf("@");
 
 	                    int index_hashTag_2 = strRecive.IndexOf("#");
 
 	                    // The first extraction is only used to gate the frame: both fields must
 	                    // parse as doubles before the full split below.
-	                    string Sensor_1 = strRecive.Substring(checker_3 + 1, index_hashTag_2 - (checker_3 + 1));
+	                    string Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
 	                    string Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, strRecive.Length - (index_hashTag_2 + 1));
 
@@ -485,7 +485,7 @@ namespace BelteRen
 
 	        List<int> index_and_2 = new List<int>();
 
-	        List<int> index_hashTag = new List<int>();
+	        List<int> index_star = new List<int>();
 
 	        for (int i = 0; i < strRecive.Length; i++)
 	        {
@@ -496,7 +496,7 @@ namespace BelteRen
 
 	            if (strRecive[i] == '*')
 	            {
-	                index_hashTag.Add(i);
+	                index_star.Add(i);
 	            }
 	        }
 
@@ -504,9 +504,9 @@ namespace BelteRen
 
 	        for (int i = 0; i < index_and_2.Count; i++)
 	        {
-	            for (int j = 0; j < index_hashTag.Count; j++)
+	            for (int j = 0; j < index_star.Count; j++)
 	            {
-	                int checker_2 = index_hashTag[j] - index_and_2[i];
+	                int checker_2 = index_star[j] - index_and_2[i];
 	                // The '*' must be 41 to 46 characters after the '&'. Example 53-character
 	                // frame: '*' 46, so checker_2 = 46 and Substring(0, 52) is taken after the ';'
 	                // is removed.
@@ -536,19 +536,19 @@ namespace BelteRen
 
 	                    int index_hashTag_2 = strRecive.IndexOf("#");
 
-	                    int index_hashTag_3 = strRecive.IndexOf("^");
+	                    int index_caret = strRecive.IndexOf("^");
 
-	                    int index_hashTag_4 = strRecive.IndexOf("*");
+	                    int index_star_2 = strRecive.IndexOf("*");
 
-	                    int checker_4 = strRecive.Length - (index_hashTag_4 + 1);
+	                    int checker_4 = strRecive.Length - (index_star_2 + 1);
 
 	                    string Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
-	                    string Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_hashTag_3 - (index_hashTag_2 + 1));
+	                    string Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret - (index_hashTag_2 + 1));
 
-	                    string Sensor_3 = strRecive.Substring(index_hashTag_3 + 1, index_hashTag_4 - (index_hashTag_3 + 1));
+	                    string Sensor_3 = strRecive.Substring(index_caret + 1, index_star_2 - (index_caret + 1));
 
-	                    string Sensor_4 = strRecive.Substring(index_hashTag_4 + 1, checker_4);
+	                    string Sensor_4 = strRecive.Substring(index_star_2 + 1, checker_4);
 
 	                    double checker_5;
 
@@ -572,11 +572,11 @@ namespace BelteRen
 
 	                        index_hashTag_2 = strRecive.IndexOf("#");
 
-	                        index_hashTag_3 = strRecive.IndexOf("^");
+	                        index_caret = strRecive.IndexOf("^");
 
-	                        index_hashTag_4 = strRecive.IndexOf("*");
+	                        index_star_2 = strRecive.IndexOf("*");
 
-	                        checker_4 = strRecive.Length - (index_hashTag_4 + 1);
+	                        checker_4 = strRecive.Length - (index_star_2 + 1);
 
 	                        string _DeviceID = strRecive.Substring(0, index_Dollar);
 
@@ -586,11 +586,11 @@ namespace BelteRen
 
 	                        Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
-	                        Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_hashTag_3 - (index_hashTag_2 + 1));
+	                        Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret - (index_hashTag_2 + 1));
 
-	                        Sensor_3 = strRecive.Substring(index_hashTag_3 + 1, index_hashTag_4 - (index_hashTag_3 + 1));
+	                        Sensor_3 = strRecive.Substring(index_caret + 1, index_star_2 - (index_caret + 1));
 
-	                        Sensor_4 = strRecive.Substring(index_hashTag_4 + 1, checker_4);
+	                        Sensor_4 = strRecive.Substring(index_star_2 + 1, checker_4);
 
 	                        double checker_6 = 0;
 
@@ -720,7 +720,7 @@ namespace BelteRen
 
 	        List<int> index_and_2 = new List<int>();
 
-	        List<int> index_hashTag = new List<int>();
+	        List<int> index_caret = new List<int>();
 
 	        for (int i = 0; i < strRecive.Length; i++)
 	        {
@@ -731,7 +731,7 @@ namespace BelteRen
 
 	            if (strRecive[i] == '^')
 	            {
-	                index_hashTag.Add(i);
+	                index_caret.Add(i);
 	            }
 	        }
 
@@ -739,9 +739,9 @@ namespace BelteRen
 
 	        for (int i = 0; i < index_and_2.Count; i++)
 	        {
-	            for (int j = 0; j < index_hashTag.Count; j++)
+	            for (int j = 0; j < index_caret.Count; j++)
 	            {
-	                int checker_2 = index_hashTag[j] - index_and_2[i];
+	                int checker_2 = index_caret[j] - index_and_2[i];
 
 	                // The frame ends after the '^' field, which must be 34 to 40 characters after
 	                // '&'. Example: '^' at 40 in a 47-character frame takes Substring(0, 46),
@@ -769,15 +769,15 @@ namespace BelteRen
 
 	                    int index_hashTag_2 = strRecive.IndexOf("#");
 
-	                    int index_hashTag_3 = strRecive.IndexOf("^");
+	                    int index_caret_2 = strRecive.IndexOf("^");
 
-	                    int checker_4 = strRecive.Length - (index_hashTag_3 + 1);
+	                    int checker_4 = strRecive.Length - (index_caret_2 + 1);
 
 	                    string Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
-	                    string Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_hashTag_3 - (index_hashTag_2 + 1));
+	                    string Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret_2 - (index_hashTag_2 + 1));
 
-	                    string Sensor_3 = strRecive.Substring(index_hashTag_3 + 1, checker_4);
+	                    string Sensor_3 = strRecive.Substring(index_caret_2 + 1, checker_4);
 
 	                    double checker_5;
 
@@ -799,9 +799,9 @@ namespace BelteRen
 
 	                        index_hashTag_2 = strRecive.IndexOf("#");
 
-	                        index_hashTag_3 = strRecive.IndexOf("^");
+	                        index_caret_2 = strRecive.IndexOf("^");
 
-	                        checker_4 = strRecive.Length - (index_hashTag_3 + 1);
+	                        checker_4 = strRecive.Length - (index_caret_2 + 1);
 
 	                        string _DeviceID = strRecive.Substring(0, index_Dollar);
 
@@ -811,9 +811,9 @@ namespace BelteRen
 
 	                        Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
-	                        Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_hashTag_3 - (index_hashTag_2 + 1));
+	                        Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret_2 - (index_hashTag_2 + 1));
 
-	                        Sensor_3 = strRecive.Substring(index_hashTag_3 + 1, checker_4);
+	                        Sensor_3 = strRecive.Substring(index_caret_2 + 1, checker_4);
 
 	                        double checker_6 = 0;
 
@@ -1009,7 +1009,7 @@ namespace BelteRen
 
 	            List<int> index_and_2 = new List<int>();
 
-	            List<int> index_hashTag = new List<int>();
+	            List<int> index_tilde = new List<int>();
 
 	            for (int i = 0; i < strRecive.Length; i++)
 	            {
@@ -1019,7 +1019,7 @@ namespace BelteRen
 	                }
 	                else if (strRecive[i] == '~')
 	                {
-	                    index_hashTag.Add(i);
+	                    index_tilde.Add(i);
 	                }
 	            }
 
@@ -1027,9 +1027,9 @@ namespace BelteRen
 
 	            for (int i = 0; i < index_and_2.Count; i++)
 	            {
-	                for (int j = 0; j < index_hashTag.Count; j++)
+	                for (int j = 0; j < index_tilde.Count; j++)
 	                {
-	                    int checker_2 = index_hashTag[j] - index_and_2[i];
+	                    int checker_2 = index_tilde[j] - index_and_2[i];
 
 	                    // The '~' marker must be 46 to 58 characters after '&'. Up to four
 	                    // characters after it are kept; these hold the speed field.
@@ -1701,11 +1701,11 @@ namespace BelteRen
 	                            // Only the first 47 characters are passed, so the ';' at index 47
 	                            // is not given to Type2_47Char. The same 47 characters are then
 	                            // removed, which leaves that ';' at the head of the buffer.
-	                            string _str3 = this.txtboxAllData.Text.Substring(0, 47);
+	                            string _str2_47 = this.txtboxAllData.Text.Substring(0, 47);
 
-	                            if (_str3.Length == 47)
+	                            if (_str2_47.Length == 47)
 	                            {
-	                                this.Type2_47Char(_str3);
+	                                this.Type2_47Char(_str2_47);
 
 	                                this.SetToMainTextbox1(this.txtboxAllData.Text.Substring(0, 47), true);
 	                            }
@@ -2025,11 +2025,11 @@ namespace BelteRen
 	                            && this.txtboxAllData2.Text[38] == '^'
 	                            && this.txtboxAllData2.Text[43] == '*')
 	                        {
-	                            string _str3 = this.txtboxAllData2.Text.Substring(0, 47);
+	                            string _str2_47 = this.txtboxAllData2.Text.Substring(0, 47);
 
-	                            if (_str3.Length == 47)
+	                            if (_str2_47.Length == 47)
 	                            {
-	                                this.Type2(_str3);
+	                                this.Type2(_str2_47);
 
 	                                this.SetToMainTextbox2(this.txtboxAllData2.Text.Substring(0, 47), true);
 	                            }
@@ -2287,11 +2287,11 @@ namespace BelteRen
 	                            && this.txtboxAllData3.Text[38] == '^'
 	                            && this.txtboxAllData3.Text[43] == '*')
 	                        {
-	                            string _str3 = this.txtboxAllData3.Text.Substring(0, 47);
+	                            string _str2_47 = this.txtboxAllData3.Text.Substring(0, 47);
 
-	                            if (_str3.Length == 47)
+	                            if (_str2_47.Length == 47)
 	                            {
-	                                this.Type2(_str3);
+	                                this.Type2(_str2_47);
 
 	                                this.SetToMainTextbox3(this.txtboxAllData3.Text.Substring(0, 47), true);
 	                            }
