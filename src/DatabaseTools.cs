@@ -273,8 +273,6 @@ namespace BelteRen
 
 	                            strRecive = strRecive.Replace("\n", "");
 
-	                            DateTime time = DateTime.Now;
-
 	                            int a = strRecive.IndexOf("&");
 
 	                            int b = strRecive.IndexOf("$");
@@ -351,7 +349,7 @@ namespace BelteRen
 
 	                                    // The combined date and time must also parse. If not, the
 	                                    // exception skips the save.
-	                                    DateTime datetimeRow = Convert.ToDateTime(DeviceDate + " " + DeviceTime);
+	                                    Convert.ToDateTime(DeviceDate + " " + DeviceTime);
 
 	                                    this.TempDataSaverType1(_DeviceID, DeviceDate, DeviceTime, _Temp, _Humidity);
 	                                }
@@ -558,8 +556,6 @@ namespace BelteRen
 	                    // to parse stay 0 and still pass the range test.
 	                    if (a_1)
 	                    {
-	                        DateTime time = DateTime.Now;
-
 	                        strRecive = strRecive.Replace("\r", "");
 
 	                        strRecive = strRecive.Replace("\n", "");
@@ -785,8 +781,6 @@ namespace BelteRen
 
 	                    if (a_1)
 	                    {
-	                        DateTime time = DateTime.Now;
-
 	                        strRecive = strRecive.Replace("\r", "");
 
 	                        strRecive = strRecive.Replace("\n", "");
@@ -842,15 +836,6 @@ namespace BelteRen
 	                        try
 	                        {
 	                            checker_8 = Convert.ToDouble(Sensor_3);
-	                        }
-	                        catch (Exception)
-	                        {
-	                        }
-
-	                        try
-	                        {
-	                            // checker_9 is fixed at 0, so the fourth bound always holds.
-	                            checker_9 = 0;
 	                        }
 	                        catch (Exception)
 	                        {
@@ -1443,14 +1428,12 @@ namespace BelteRen
 	            // throws to the saver's catch, and the row is dropped.
 	            DateTime datetime = Convert.ToDateTime(inputDate);
 
-	            string standardDate = string.Format(
+	            return string.Format(
 	                "{0:0000}/{1:00}/{2:00} {3}",
 	                this._FarsiDate.GetYear(datetime),
 	                this._FarsiDate.GetMonth(datetime),
 	                this._FarsiDate.GetDayOfMonth(datetime),
 	                inputTime);
-
-	            return standardDate;
 	        }
 
 	        // Any other type value returns null.
@@ -1797,8 +1780,7 @@ namespace BelteRen
 	                            // terminator.
 	                            string _str1_X2 = this.txtboxAllData.Text.Substring(0, 40);
 
-	                            if (_str1_X2.Length == 40
-	                                || (_str1_X2.Length == 40 && _str1_X2[39] == ';'))
+	                            if (_str1_X2.Length == 40)
 	                            {
 	                                this.Type1(_str1_X2);
 
@@ -2092,7 +2074,7 @@ namespace BelteRen
 	                        {
 	                            string _str1_X2 = this.txtboxAllData2.Text.Substring(0, 40);
 
-	                            if (_str1_X2.Length == 40 || (_str1_X2.Length == 40 && _str1_X2[39] == ';'))
+	                            if (_str1_X2.Length == 40)
 	                            {
 	                                this.Type1(_str1_X2);
 
@@ -2354,7 +2336,7 @@ namespace BelteRen
 	                        {
 	                            string _str1_X2 = this.txtboxAllData3.Text.Substring(0, 40);
 
-	                            if (_str1_X2.Length == 40 || (_str1_X2.Length == 40 && _str1_X2[39] == ';'))
+	                            if (_str1_X2.Length == 40)
 	                            {
 	                                this.Type1(_str1_X2);
 
@@ -2541,9 +2523,7 @@ namespace BelteRen
 	                        this.ProgressCounter++;
 	                    }
 
-	                    EventHandler event_ = this.DisplayText;
-
-	                    event_.Invoke(sender, e);
+	                    this.DisplayText(sender, e);
 	                },
 	                null);
 	        }
@@ -2582,10 +2562,8 @@ namespace BelteRen
 	                this.ProgressCounter++;
 	            }
 
-	            EventHandler myEvent = this.DisplayText;
-
 	            // DisplayText ignores its arguments, so a null EventArgs is passed.
-	            myEvent.Invoke(sender, default(EventArgs));
+	            this.DisplayText(sender, default(EventArgs));
 	        }
 	        catch 
 	        {
