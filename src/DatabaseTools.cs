@@ -2492,7 +2492,7 @@ namespace BelteRen
 	    }
 
 	    /// <summary>
-	    /// The frm report serial port_ data received.
+	    /// The serial port 1_ data received.
 	    /// </summary>
 	    /// <param name="sender">
 	    /// The sender.
@@ -2500,7 +2500,7 @@ namespace BelteRen
 	    /// <param name="e">
 	    /// The e.
 	    /// </param>
-	    public void frmReportSerialPort_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
+	    public void serialPort1_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
 	    {
 	        try
 	        {

@@ -53,7 +53,7 @@ namespace BelteRen
             {
                 db.serialPort1.PortName = cmbSerialPort.Text;
                 db.serialPort1.Open();
-                db.serialPort1.DataReceived += db.frmReportSerialPort_DataReceived;
+                db.serialPort1.DataReceived += db.serialPort1_DataReceived;
                 btnOpen.Enabled = false;
             }
             catch (Exception ex)
