@@ -166,9 +166,9 @@ namespace BelteRen
 
 	                    for (int j = 0; j < index_semiColon.Count; j++)
 	                    {
-	                        int checker_3 = index_semiColon[j] - index_and[i];
+	                        int distance_semiColon = index_semiColon[j] - index_and[i];
 
-	                        if (checker_3 == 39)
+	                        if (distance_semiColon == 39)
 	                        {
 	                            checker_1 = 0;
 
@@ -211,28 +211,28 @@ namespace BelteRen
 	        {
 	            for (int j = 0; j < index_hashTag.Count; j++)
 	            {
-	                int checker_2 = index_hashTag[j] - index_and_2[i];
+	                int distance = index_hashTag[j] - index_and_2[i];
 
 	                // An '#' 30 to 35 characters after an '&' marks the candidate frame. Each
 	                // matching pair restarts from the untouched text saved in _RealString.
-	                if (checker_2 > 29 && checker_2 < 36)
+	                if (distance > 29 && distance < 36)
 	                {
 	                    strRecive = _RealString;
 
 	                    // Takes up to six characters after '#', falling back to five and then four
 	                    // if the text is shorter. Example: '&' 0, '#' 33, length 39 takes
 	                    // Substring(0, 39).
-	                    if (strRecive.Length - index_and_2[i] >= checker_2 + 6)
+	                    if (strRecive.Length - index_and_2[i] >= distance + 6)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 6);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 6);
 	                    }
-	                    else if (strRecive.Length - index_and_2[i] >= checker_2 + 5)
+	                    else if (strRecive.Length - index_and_2[i] >= distance + 5)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 5);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 5);
 	                    }
-	                    else if (strRecive.Length - index_and_2[i] >= checker_2 + 4)
+	                    else if (strRecive.Length - index_and_2[i] >= distance + 4)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 4);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 4);
 	                    }
 
 	                    int index_At = strRecive.IndexOf("@");
@@ -257,17 +257,17 @@ namespace BelteRen
 	                        Sensor_1 = "00.00";
 	                    }
 
-	                    double checker_5;
+	                    double tempTest;
 
-	                    double checker_6;
+	                    double humTest;
 
-	                    bool a_1 = double.TryParse(Sensor_1, out checker_5);
+	                    bool tempParsed = double.TryParse(Sensor_1, out tempTest);
 
-	                    bool a_2 = double.TryParse(Sensor_2, out checker_6);
+	                    bool humParsed = double.TryParse(Sensor_2, out humTest);
 
-	                    if (a_1)
+	                    if (tempParsed)
 	                    {
-	                        if (a_2)
+	                        if (humParsed)
 	                        {
 	                            strRecive = strRecive.Replace("\r", "");
 
@@ -460,9 +460,9 @@ namespace BelteRen
 	                {
 	                    for (int j = 0; j < index_semiColon.Count; j++)
 	                    {
-	                        int checker_3 = index_semiColon[j] - index_and[i];
+	                        int distance_semiColon = index_semiColon[j] - index_and[i];
 
-	                        if (checker_3 == 52)
+	                        if (distance_semiColon == 52)
 	                        {
 	                            checker_1 = 0;
 
@@ -504,25 +504,25 @@ namespace BelteRen
 	        {
 	            for (int j = 0; j < index_star.Count; j++)
 	            {
-	                int checker_2 = index_star[j] - index_and_2[i];
+	                int distance = index_star[j] - index_and_2[i];
 	                // The '*' must be 41 to 46 characters after the '&'. Example 53-character
-	                // frame: '*' 46, so checker_2 = 46 and Substring(0, 52) is taken after the ';'
+	                // frame: '*' 46, so distance = 46 and Substring(0, 52) is taken after the ';'
 	                // is removed.
-	                if (checker_2 > 40 && checker_2 < 47)
+	                if (distance > 40 && distance < 47)
 	                {
 	                    strRecive = _RealString;
 
-	                    if (strRecive.Length - index_and_2[i] >= checker_2 + 6)
+	                    if (strRecive.Length - index_and_2[i] >= distance + 6)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 6);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 6);
 	                    }
-	                    else if (strRecive.Length - index_and_2[i] >= checker_2 + 5)
+	                    else if (strRecive.Length - index_and_2[i] >= distance + 5)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 5);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 5);
 	                    }
-	                    else if (strRecive.Length - index_and_2[i] >= checker_2 + 4)
+	                    else if (strRecive.Length - index_and_2[i] >= distance + 4)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 4);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 4);
 	                    }
 
 	                    // Removing "&@" shifts every marker left by two, so the ID runs from index
@@ -538,7 +538,7 @@ namespace BelteRen
 
 	                    int index_star_2 = strRecive.IndexOf("*");
 
-	                    int checker_4 = strRecive.Length - (index_star_2 + 1);
+	                    int lastFieldLength = strRecive.Length - (index_star_2 + 1);
 
 	                    string Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
@@ -546,15 +546,15 @@ namespace BelteRen
 
 	                    string Sensor_3 = strRecive.Substring(index_caret + 1, index_star_2 - (index_caret + 1));
 
-	                    string Sensor_4 = strRecive.Substring(index_star_2 + 1, checker_4);
+	                    string Sensor_4 = strRecive.Substring(index_star_2 + 1, lastFieldLength);
 
-	                    double checker_5;
+	                    double sensor1Test;
 
-	                    bool a_1 = double.TryParse(Sensor_1, out checker_5);
+	                    bool sensor1Parsed = double.TryParse(Sensor_1, out sensor1Test);
 
 	                    // Only the first sensor is checked with TryParse. Sensors 2 to 4 that fail
 	                    // to parse stay 0 and still pass the range test.
-	                    if (a_1)
+	                    if (sensor1Parsed)
 	                    {
 	                        strRecive = strRecive.Replace("\r", "");
 
@@ -572,7 +572,7 @@ namespace BelteRen
 
 	                        index_star_2 = strRecive.IndexOf("*");
 
-	                        checker_4 = strRecive.Length - (index_star_2 + 1);
+	                        lastFieldLength = strRecive.Length - (index_star_2 + 1);
 
 	                        string _DeviceID = strRecive.Substring(0, index_Dollar);
 
@@ -586,19 +586,19 @@ namespace BelteRen
 
 	                        Sensor_3 = strRecive.Substring(index_caret + 1, index_star_2 - (index_caret + 1));
 
-	                        Sensor_4 = strRecive.Substring(index_star_2 + 1, checker_4);
+	                        Sensor_4 = strRecive.Substring(index_star_2 + 1, lastFieldLength);
 
-	                        double checker_6 = 0;
+	                        double Sensor1Value = 0;
 
-	                        double checker_7 = 0;
+	                        double Sensor2Value = 0;
 
-	                        double checker_8 = 0;
+	                        double Sensor3Value = 0;
 
-	                        double checker_9 = 0;
+	                        double Sensor4Value = 0;
 
 	                        try
 	                        {
-	                            checker_6 = Convert.ToDouble(Sensor_1);
+	                            Sensor1Value = Convert.ToDouble(Sensor_1);
 	                        }
 	                        catch (Exception)
 	                        {
@@ -606,7 +606,7 @@ namespace BelteRen
 
 	                        try
 	                        {
-	                            checker_7 = Convert.ToDouble(Sensor_2);
+	                            Sensor2Value = Convert.ToDouble(Sensor_2);
 	                        }
 	                        catch (Exception)
 	                        {
@@ -614,7 +614,7 @@ namespace BelteRen
 
 	                        try
 	                        {
-	                            checker_8 = Convert.ToDouble(Sensor_3);
+	                            Sensor3Value = Convert.ToDouble(Sensor_3);
 	                        }
 	                        catch (Exception)
 	                        {
@@ -622,17 +622,17 @@ namespace BelteRen
 
 	                        try
 	                        {
-	                            checker_9 = Convert.ToDouble(Sensor_4);
+	                            Sensor4Value = Convert.ToDouble(Sensor_4);
 	                        }
 	                        catch (Exception)
 	                        {
 	                        }
 
 	                        // All four values must lie strictly between -54 and 100.
-	                        if (checker_6 < 100 && checker_6 > -54
-	                            && checker_7 < 100 && checker_7 > -54
-	                            && checker_8 < 100 && checker_8 > -54
-	                            && checker_9 < 100 && checker_9 > -54)
+	                        if (Sensor1Value < 100 && Sensor1Value > -54
+	                            && Sensor2Value < 100 && Sensor2Value > -54
+	                            && Sensor3Value < 100 && Sensor3Value > -54
+	                            && Sensor4Value < 100 && Sensor4Value > -54)
 	                        {
 	                            try
 	                            {
@@ -693,9 +693,9 @@ namespace BelteRen
 	                {
 	                    for (int j = 0; j < index_semiColon.Count; j++)
 	                    {
-	                        int checker_3 = index_semiColon[j] - index_and[i];
+	                        int distance_semiColon = index_semiColon[j] - index_and[i];
 
-	                        if (checker_3 == 47)
+	                        if (distance_semiColon == 47)
 	                        {
 	                            checker_1 = 0;
 
@@ -737,26 +737,26 @@ namespace BelteRen
 	        {
 	            for (int j = 0; j < index_caret.Count; j++)
 	            {
-	                int checker_2 = index_caret[j] - index_and_2[i];
+	                int distance = index_caret[j] - index_and_2[i];
 
 	                // The frame ends after the '^' field, which must be 34 to 40 characters after
 	                // '&'. Example: '^' at 40 in a 47-character frame takes Substring(0, 46),
 	                // leaving five characters for s3.
-	                if (checker_2 > 33 && checker_2 < 41)
+	                if (distance > 33 && distance < 41)
 	                {
 	                    strRecive = _RealString;
 
-	                    if (strRecive.Length - index_and_2[i] >= checker_2 + 6)
+	                    if (strRecive.Length - index_and_2[i] >= distance + 6)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 6);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 6);
 	                    }
-	                    else if (strRecive.Length - index_and_2[i] >= checker_2 + 5)
+	                    else if (strRecive.Length - index_and_2[i] >= distance + 5)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 5);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 5);
 	                    }
-	                    else if (strRecive.Length - index_and_2[i] >= checker_2 + 4)
+	                    else if (strRecive.Length - index_and_2[i] >= distance + 4)
 	                    {
-	                        strRecive = strRecive.Substring(index_and_2[i], checker_2 + 4);
+	                        strRecive = strRecive.Substring(index_and_2[i], distance + 4);
 	                    }
 
 	                    strRecive = strRecive.Remove(0, 2);
@@ -767,19 +767,19 @@ namespace BelteRen
 
 	                    int index_caret_2 = strRecive.IndexOf("^");
 
-	                    int checker_4 = strRecive.Length - (index_caret_2 + 1);
+	                    int lastFieldLength = strRecive.Length - (index_caret_2 + 1);
 
 	                    string Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
 	                    string Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret_2 - (index_hashTag_2 + 1));
 
-	                    string Sensor_3 = strRecive.Substring(index_caret_2 + 1, checker_4);
+	                    string Sensor_3 = strRecive.Substring(index_caret_2 + 1, lastFieldLength);
 
-	                    double checker_5;
+	                    double sensor1Test;
 
-	                    bool a_1 = double.TryParse(Sensor_1, out checker_5);
+	                    bool sensor1Parsed = double.TryParse(Sensor_1, out sensor1Test);
 
-	                    if (a_1)
+	                    if (sensor1Parsed)
 	                    {
 	                        strRecive = strRecive.Replace("\r", "");
 
@@ -795,7 +795,7 @@ namespace BelteRen
 
 	                        index_caret_2 = strRecive.IndexOf("^");
 
-	                        checker_4 = strRecive.Length - (index_caret_2 + 1);
+	                        lastFieldLength = strRecive.Length - (index_caret_2 + 1);
 
 	                        string _DeviceID = strRecive.Substring(0, index_Dollar);
 
@@ -807,19 +807,19 @@ namespace BelteRen
 
 	                        Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret_2 - (index_hashTag_2 + 1));
 
-	                        Sensor_3 = strRecive.Substring(index_caret_2 + 1, checker_4);
+	                        Sensor_3 = strRecive.Substring(index_caret_2 + 1, lastFieldLength);
 
-	                        double checker_6 = 0;
+	                        double Sensor1Value = 0;
 
-	                        double checker_7 = 0;
+	                        double Sensor2Value = 0;
 
-	                        double checker_8 = 0;
+	                        double Sensor3Value = 0;
 
-	                        double checker_9 = 0;
+	                        double Sensor4Value = 0;
 
 	                        try
 	                        {
-	                            checker_6 = Convert.ToDouble(Sensor_1);
+	                            Sensor1Value = Convert.ToDouble(Sensor_1);
 	                        }
 	                        catch (Exception)
 	                        {
@@ -827,7 +827,7 @@ namespace BelteRen
 
 	                        try
 	                        {
-	                            checker_7 = Convert.ToDouble(Sensor_2);
+	                            Sensor2Value = Convert.ToDouble(Sensor_2);
 	                        }
 	                        catch (Exception)
 	                        {
@@ -835,16 +835,16 @@ namespace BelteRen
 
 	                        try
 	                        {
-	                            checker_8 = Convert.ToDouble(Sensor_3);
+	                            Sensor3Value = Convert.ToDouble(Sensor_3);
 	                        }
 	                        catch (Exception)
 	                        {
 	                        }
 
-	                        if (checker_6 < 100 && checker_6 > -54
-	                            && checker_7 < 100 && checker_7 > -54
-	                            && checker_8 < 100 && checker_8 > -54
-	                            && checker_9 < 100 && checker_9 > -54)
+	                        if (Sensor1Value < 100 && Sensor1Value > -54
+	                            && Sensor2Value < 100 && Sensor2Value > -54
+	                            && Sensor3Value < 100 && Sensor3Value > -54
+	                            && Sensor4Value < 100 && Sensor4Value > -54)
 	                        {
 	                            try
 	                            {
@@ -971,9 +971,9 @@ namespace BelteRen
 	                    {
 	                        for (int j = 0; j < index_semiColon.Count; j++)
 	                        {
-	                            int checker_3 = index_semiColon[j] - index_and[i];
+	                            int distance_semiColon = index_semiColon[j] - index_and[i];
 
-	                            if (checker_3 <= 62)
+	                            if (distance_semiColon <= 62)
 	                            {
 	                                checker_1 = 0;
 
@@ -1014,25 +1014,25 @@ namespace BelteRen
 	            {
 	                for (int j = 0; j < index_tilde.Count; j++)
 	                {
-	                    int checker_2 = index_tilde[j] - index_and_2[i];
+	                    int distance = index_tilde[j] - index_and_2[i];
 
 	                    // The '~' marker must be 46 to 58 characters after '&'. Up to four
 	                    // characters after it are kept; these hold the speed field.
-	                    if (checker_2 > 45 && checker_2 < 59)
+	                    if (distance > 45 && distance < 59)
 	                    {
 	                        strRecive = _RealString;
 
-	                        if (strRecive.Length - index_and_2[i] >= checker_2 + 4)
+	                        if (strRecive.Length - index_and_2[i] >= distance + 4)
 	                        {
-	                            strRecive = strRecive.Substring(index_and_2[i], checker_2 + 4);
+	                            strRecive = strRecive.Substring(index_and_2[i], distance + 4);
 	                        }
-	                        else if (strRecive.Length - index_and_2[i] >= checker_2 + 3)
+	                        else if (strRecive.Length - index_and_2[i] >= distance + 3)
 	                        {
-	                            strRecive = strRecive.Substring(index_and_2[i], checker_2 + 3);
+	                            strRecive = strRecive.Substring(index_and_2[i], distance + 3);
 	                        }
-	                        else if (strRecive.Length - index_and_2[i] >= checker_2 + 2)
+	                        else if (strRecive.Length - index_and_2[i] >= distance + 2)
 	                        {
-	                            strRecive = strRecive.Substring(index_and_2[i], checker_2 + 2);
+	                            strRecive = strRecive.Substring(index_and_2[i], distance + 2);
 	                        }
 
 		                    // These offsets apply before the "&!" prefix is removed. In the
@@ -1065,17 +1065,17 @@ namespace BelteRen
 	                            Sensor_1 = "00.00";
 	                        }
 
-	                        double checker_5;
+	                        double tempTest;
 
-	                        double checker_6;
+	                        double humTest;
 
-	                        bool a_1 = double.TryParse(Sensor_1, out checker_5);
+	                        bool tempParsed = double.TryParse(Sensor_1, out tempTest);
 
-	                        bool a_2 = double.TryParse(Sensor_2, out checker_6);
+	                        bool humParsed = double.TryParse(Sensor_2, out humTest);
 
-	                        if (a_1)
+	                        if (tempParsed)
 	                        {
-	                            if (a_2)
+	                            if (humParsed)
 	                            {
 	                                strRecive = strRecive.Remove(0, 2);
 
@@ -1097,7 +1097,7 @@ namespace BelteRen
 	                                const int Index5 = 47;
 	                                const int Index6 = 56;
 
-	                                int checker_4 = strRecive.Length - (Index6 + 1);
+	                                int lastFieldLength = strRecive.Length - (Index6 + 1);
 
 	                                string _DeviceID = strRecive.Substring(0, index0);
 
@@ -1113,7 +1113,7 @@ namespace BelteRen
 
 	                                string _DeviceLong = strRecive.Substring(Index5 + 1, Index6 - (Index5 + 1));
 
-	                                string _DeviceSpeed = strRecive.Substring(Index6 + 1, checker_4);
+	                                string _DeviceSpeed = strRecive.Substring(Index6 + 1, lastFieldLength);
 
 	                                if (Sensor_1 == "" && Sensor_2 == "")
 	                                {
@@ -1132,43 +1132,43 @@ namespace BelteRen
 	                                    Sensor_1 = "00.00";
 	                                }
 
-	                                double checker_7 = Convert.ToDouble(Sensor_1);
+	                                double TempValue = Convert.ToDouble(Sensor_1);
 
 	                                // The values -0.1 and -0.3, and anything above 66, are treated
 	                                // as no temperature and replaced by 0.
-	                                if (checker_7 == -0.1)
+	                                if (TempValue == -0.1)
 	                                {
 	                                    Sensor_1 = "00.00";
 
-	                                    checker_7 = Convert.ToDouble(Sensor_1);
+	                                    TempValue = Convert.ToDouble(Sensor_1);
 	                                }
 
-	                                if (checker_7 == -0.3)
+	                                if (TempValue == -0.3)
 	                                {
 	                                    Sensor_1 = "00.00";
 
-	                                    checker_7 = Convert.ToDouble(Sensor_1);
+	                                    TempValue = Convert.ToDouble(Sensor_1);
 	                                }
 
-	                                if (checker_7 > 66)
+	                                if (TempValue > 66)
 	                                {
 	                                    Sensor_1 = "00.00";
 
-	                                    checker_7 = Convert.ToDouble(Sensor_1);
+	                                    TempValue = Convert.ToDouble(Sensor_1);
 	                                }
 
-	                                double checker_8 = Convert.ToDouble(Sensor_2);
+	                                double HumValue = Convert.ToDouble(Sensor_2);
 
 	                                // Temperature must be strictly between -11 and 66, and
 	                                // humidity between 0 and 100 inclusive. A position of
 	                                // "00.00000" in either coordinate drops the frame.
-	                                if (checker_7 < 66
-	                                    && checker_7 > -11
-	                                    && checker_8 <= 100
-	                                    && checker_8 >= 0
+	                                if (TempValue < 66
+	                                    && TempValue > -11
+	                                    && HumValue <= 100
+	                                    && HumValue >= 0
 	                                    && _DeviceLat != "00.00000"
 	                                    && _DeviceLong != "00.00000"
-	                                    && checker_7 != -0.1)
+	                                    && TempValue != -0.1)
 	                                {
 	                                    this.DeviceTime = string.Format(
 	                                        "{0:00}:{1:00}:{2:00}",
@@ -1262,63 +1262,63 @@ namespace BelteRen
 	    {
 	        // Type5 reads "*ID&temp/hum#". Example 20-character frame: '*' 0, '&' 7, '/' 13, '#'
 	        // 19, which gives a 6-character ID and 5-character temperature and humidity.
-	        List<int> index6 = new List<int>();
+	        List<int> index_star = new List<int>();
 
-	        List<int> index7 = new List<int>();
+	        List<int> index_hashTag = new List<int>();
 
 	        for (int i = 0; i < strRecive.Length; i++)
 	        {
 	            if (strRecive[i] == '*')
 	            {
-	                index6.Add(i);
+	                index_star.Add(i);
 	            }
 
 	            if (strRecive[i] == '#')
 	            {
-	                index7.Add(i);
+	                index_hashTag.Add(i);
 	            }
 	        }
 
 	        string _RealString = strRecive;
 
-	        for (int i = 0; i < index6.Count; i++)
+	        for (int i = 0; i < index_star.Count; i++)
 	        {
-	            for (int j = 0; j < index7.Count; j++)
+	            for (int j = 0; j < index_hashTag.Count; j++)
 	            {
-	                int testInt = index7[j] - index6[i];
+	                int distance = index_hashTag[j] - index_star[i];
 
 	                // The '#' must be 16 to 20 characters after the '*'. The slice runs from '*'
 	                // through '#' inclusive.
-	                if (testInt > 15 && testInt < 21)
+	                if (distance > 15 && distance < 21)
 	                {
 	                    strRecive = _RealString;
 
-	                    if (strRecive.Length - index6[i] >= testInt + 1)
+	                    if (strRecive.Length - index_star[i] >= distance + 1)
 	                    {
-	                        strRecive = strRecive.Substring(index6[i], testInt + 1);
+	                        strRecive = strRecive.Substring(index_star[i], distance + 1);
 	                    }
 
-	                    int index5 = strRecive.IndexOf("&");
+	                    int index_And = strRecive.IndexOf("&");
 
-	                    int index8 = strRecive.IndexOf("/");
+	                    int index_Slash = strRecive.IndexOf("/");
 
-	                    int index9 = strRecive.IndexOf("#");
+	                    int index_hashTag_2 = strRecive.IndexOf("#");
 
-	                    string Sensor1 = strRecive.Substring(index5 + 1, index8 - (index5 + 1));
+	                    string Sensor1 = strRecive.Substring(index_And + 1, index_Slash - (index_And + 1));
 
-	                    string Sensor2 = strRecive.Substring(index8 + 1, index9 - (index8 + 1));
+	                    string Sensor2 = strRecive.Substring(index_Slash + 1, index_hashTag_2 - (index_Slash + 1));
 
 	                    double tempTest;
 
 	                    double humTest;
 
-	                    bool a1 = double.TryParse(Sensor1, out tempTest);
+	                    bool tempParsed = double.TryParse(Sensor1, out tempTest);
 
-	                    bool a2 = double.TryParse(Sensor2, out humTest);
+	                    bool humParsed = double.TryParse(Sensor2, out humTest);
 
-	                    if (a1)
+	                    if (tempParsed)
 	                    {
-	                        if (a2)
+	                        if (humParsed)
 	                        {
 	                            DateTime time = DateTime.Now;
 
