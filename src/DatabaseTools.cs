@@ -1038,15 +1038,15 @@ namespace BelteRen
 		                    // These offsets apply before the "&!" prefix is removed. In the
 		                    // 62-character example, '@' 28, '#' 34 and '^' 40 bound the two gate
 		                    // fields.
-		                    const int Index_11 = 28;
+		                    const int prefixed_At = 28;
 
-	                        const int Index_12 = 34;
+	                        const int prefixed_hashTag = 34;
 
-	                        const int Index_13 = 40;
+	                        const int prefixed_caret = 40;
 
-	                        string Sensor_1 = strRecive.Substring(Index_11 + 1, Index_12 - (Index_11 + 1));
+	                        string Sensor_1 = strRecive.Substring(prefixed_At + 1, prefixed_hashTag - (prefixed_At + 1));
 
-	                        string Sensor_2 = strRecive.Substring(Index_12 + 1, Index_13 - (Index_12 + 1));
+	                        string Sensor_2 = strRecive.Substring(prefixed_hashTag + 1, prefixed_caret - (prefixed_hashTag + 1));
 
 	                        if (Sensor_1 == "" && Sensor_2 == "")
 	                        {
@@ -1089,31 +1089,31 @@ namespace BelteRen
 	                                // date, an 8-character time, 5-character temperature and
 	                                // humidity, 8-character latitude and longitude, and the speed
 	                                // from 57 to the end.
-	                                const int index0 = 6;
-	                                const int Index1 = 17;
-	                                const int Index2 = 26;
-	                                const int Index3 = 32;
-	                                const int Index4 = 38;
-	                                const int Index5 = 47;
-	                                const int Index6 = 56;
+	                                const int index_Dollar = 6;
+	                                const int index_Excelamation = 17;
+	                                const int index_At = 26;
+	                                const int index_hashTag_2 = 32;
+	                                const int index_caret = 38;
+	                                const int index_comma = 47;
+	                                const int index_tilde_2 = 56;
 
-	                                int lastFieldLength = strRecive.Length - (Index6 + 1);
+	                                int lastFieldLength = strRecive.Length - (index_tilde_2 + 1);
 
-	                                string _DeviceID = strRecive.Substring(0, index0);
+	                                string _DeviceID = strRecive.Substring(0, index_Dollar);
 
-	                                this.DeviceDate = strRecive.Substring(index0 + 1, Index1 - (index0 + 1));
+	                                this.DeviceDate = strRecive.Substring(index_Dollar + 1, index_Excelamation - (index_Dollar + 1));
 
-	                                this.DeviceTime = strRecive.Substring(Index1 + 1, Index2 - (Index1 + 1));
+	                                this.DeviceTime = strRecive.Substring(index_Excelamation + 1, index_At - (index_Excelamation + 1));
 
-	                                Sensor_1 = strRecive.Substring(Index2 + 1, Index3 - (Index2 + 1));
+	                                Sensor_1 = strRecive.Substring(index_At + 1, index_hashTag_2 - (index_At + 1));
 
-	                                Sensor_2 = strRecive.Substring(Index3 + 1, Index4 - (Index3 + 1));
+	                                Sensor_2 = strRecive.Substring(index_hashTag_2 + 1, index_caret - (index_hashTag_2 + 1));
 
-	                                string _DeviceLat = strRecive.Substring(Index4 + 1, Index5 - (Index4 + 1));
+	                                string _DeviceLat = strRecive.Substring(index_caret + 1, index_comma - (index_caret + 1));
 
-	                                string _DeviceLong = strRecive.Substring(Index5 + 1, Index6 - (Index5 + 1));
+	                                string _DeviceLong = strRecive.Substring(index_comma + 1, index_tilde_2 - (index_comma + 1));
 
-	                                string _DeviceSpeed = strRecive.Substring(Index6 + 1, lastFieldLength);
+	                                string _DeviceSpeed = strRecive.Substring(index_tilde_2 + 1, lastFieldLength);
 
 	                                if (Sensor_1 == "" && Sensor_2 == "")
 	                                {
