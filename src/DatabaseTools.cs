@@ -815,8 +815,6 @@ namespace BelteRen
 
 	                        double Sensor3Value = 0;
 
-	                        double Sensor4Value = 0;
-
 	                        try
 	                        {
 	                            Sensor1Value = Convert.ToDouble(Sensor_1);
@@ -843,8 +841,7 @@ namespace BelteRen
 
 	                        if (Sensor1Value < 100 && Sensor1Value > -54
 	                            && Sensor2Value < 100 && Sensor2Value > -54
-	                            && Sensor3Value < 100 && Sensor3Value > -54
-	                            && Sensor4Value < 100 && Sensor4Value > -54)
+	                            && Sensor3Value < 100 && Sensor3Value > -54)
 	                        {
 	                            try
 	                            {
